@@ -1,0 +1,28 @@
+using UnityEngine;
+using System.Collections;
+
+public class script_AlarmObject : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	/// <summary>
+	/// Each enable restarts the 3 s timer; disabling only the component leaves the GameObject
+	/// active.
+	/// </summary>
+	void OnEnable(){
+		StartCoroutine(Disable(3.0f));
+	}
+	
+	IEnumerator Disable(float timer)
+	{
+		yield return new WaitForSeconds(timer);
+		enabled = false;
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class script_breakableWall : MonoBehaviour {
+
+	bool PlayerInRange;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// ThirdAxis must be defined in Input settings; any positive value breaks the wall.
+		if(PlayerInRange)
+		{
+			if(Input.GetAxis("ThirdAxis") > 0f)
+			{
+			Destroy(this.gameObject);
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Set on exit and never cleared, so range stays granted once the player has left.
+	/// </summary>
+	void OnTriggerExit2D(Collider2D other)
+	{
+		if(other.gameObject.tag == "Player")
+		{
+			PlayerInRange = true;
+		}
+	}
+}
