@@ -5,11 +5,11 @@ public class ParticleFixer : MonoBehaviour {
 	public int orderInLayer;
 
 	/// <summary>
-	/// Set every frame, so orderInLayer is never applied; order stays -5.
+	/// Set every frame, so the particles keep layer Default and order orderInLayer.
 	/// </summary>
 	void Update () {
 
 		particleSystem.renderer.sortingLayerName = "Default";
-		particleSystem.renderer.sortingOrder = -5;
+		particleSystem.renderer.sortingOrder = orderInLayer;
 	}
 }

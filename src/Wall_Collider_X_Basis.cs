@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Despite the X in its name, the test compares Y heights exactly as Wall_Collider does.
+/// Wall sorts and switches colliders depending on whether the player's head is left or right of it.
 /// </summary>
 public class Wall_Collider_X_Basis : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class Wall_Collider_X_Basis : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		if (Player_Head_Checker.position.y < transform.position.y)
+		if (Player_Head_Checker.position.x < transform.position.x)
 		{
 			RENDERER.sortingOrder = SORTING_LESS;
 			Debug.Log("Less in X");
@@ -35,7 +35,7 @@ public class Wall_Collider_X_Basis : MonoBehaviour
 			}
 		}
 		
-		if (Player_Head_Checker.position.y > transform.position.y)
+		if (Player_Head_Checker.position.x > transform.position.x)
 		{
 			RENDERER.sortingOrder = SORTING_GREEATER;
 			Debug.Log("Greater in X");

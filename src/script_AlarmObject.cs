@@ -13,8 +13,7 @@ public class script_AlarmObject : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Each enable restarts the 3 s timer; disabling only the component leaves the GameObject
-	/// active.
+	/// Each enable restarts the 3 s timer, after which the whole object switches off.
 	/// </summary>
 	void OnEnable(){
 		StartCoroutine(Disable(3.0f));
@@ -23,6 +22,6 @@ public class script_AlarmObject : MonoBehaviour {
 	IEnumerator Disable(float timer)
 	{
 		yield return new WaitForSeconds(timer);
-		enabled = false;
+		gameObject.SetActive(false);
 	}
 }

@@ -117,7 +117,8 @@ public class script_Infiltrator : MonoBehaviour {
 			switch (currentWeapons) {
 			case weaponPool.none:
 				{
-					hasLipstickGun = false;
+					// A picked-up lipstick gun becomes the selected gadget.
+					if (hasLipstickGun) currentWeapons = weaponPool.lipstickGun;
 					hasSmokebomb = false;
 					hasLaser = false;
 				}

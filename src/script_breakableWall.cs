@@ -22,9 +22,9 @@ public class script_breakableWall : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Set on exit and never cleared, so range stays granted once the player has left.
+	/// Set on entry and never cleared, so range stays granted once the player has come near.
 	/// </summary>
-	void OnTriggerExit2D(Collider2D other)
+	void OnTriggerEnter2D(Collider2D other)
 	{
 		if(other.gameObject.tag == "Player")
 		{
