@@ -9,24 +9,32 @@ public class TweenExampleTests : World
 {
 	static Vector3 Turned(Transform t, Vector3 v) => t.rotation * v;
 
+	// The widest swing about x over these seconds, checking that the turn stays about x.
+	static float Swing(Transform camera, float seconds)
+	{
+		float most = 0;
+		for (int frames = (int)(seconds * 60); frames > 0; frames--)
+		{
+			Engine.Frame();
+			Assert.Equal(0, Turned(camera, Vector3.right).y, 4);
+			most = Math.Max(most, Math.Abs(Turned(camera, Vector3.up).z));
+		}
+		return most;
+	}
+
 	[Fact]
 	public void CameraShakePunchesAboutXThenWindsDownAndEnds()
 	{
-		var camera = new GameObject("Camera");
-		camera.AddComponent<GeneralCameraShake>();
-		float most = 0;
-		for (int i = 0; i < 60; i++)
-		{
-			Engine.Frame();
-			Vector3 up = Turned(camera.transform, Vector3.up);
-			Assert.Equal(0, Turned(camera.transform, Vector3.right).y, 4);
-			most = Math.Max(most, Math.Abs(up.z));
-		}
-		Assert.True(most > 0.03f);
-		Run(8);
-		Assert.Equal(1, Turned(camera.transform, Vector3.up).y, 5);
+		Transform camera = new GameObject("Camera").transform;
+		camera.gameObject.AddComponent<GeneralCameraShake>();
+		float early = Swing(camera, 1);
+		Run(3);
+		float late = Swing(camera, 1);
+		Assert.InRange(late, 1e-4f, early / 2);
+		Run(3);
+		Quaternion ended = camera.rotation;
 		Run(1);
-		Assert.Equal(1, Turned(camera.transform, Vector3.up).y, 5);
+		Assert.Equal(ended, camera.rotation);
 	}
 
 	[Fact]

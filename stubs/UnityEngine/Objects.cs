@@ -17,8 +17,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) => Engine.Destroy(obj, 0);
 		public static void Destroy(Object obj, float t) => Engine.Destroy(obj, t);
 		public static void DontDestroyOnLoad(Object target) => ((target as Component)?.gameObject ?? (GameObject)target).kept = true;
-
-		public override string ToString() => name;
 	}
 
 	public class GameObject : Object
