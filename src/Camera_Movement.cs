@@ -51,6 +51,9 @@ public class Camera_Movement : MonoBehaviour {
 		// A switch is accepted only from Idle, so presses during a transition are ignored.
 		if(Input.GetKeyDown(KeyCode.JoystickButton4) && Current_State == Camera_State.Idle)
 		{
+			// Ends the last transition's queued slides and zooms, so they cannot pull the camera
+			// back or reset this transition to Idle.
+			StopAllCoroutines();
 			script_Infiltrator.instance.Set_Character_Control(false);
 			LASERS.SetActive(true);
 			Current_State = Camera_State.Infiltrator;
@@ -59,6 +62,7 @@ public class Camera_Movement : MonoBehaviour {
 
 		if(Input.GetKeyDown(KeyCode.JoystickButton5) && Current_State == Camera_State.Idle)
 		{
+			StopAllCoroutines();
 			script_Infiltrator.instance.Set_Character_Control(true);
 			LASERS.SetActive(false);
 			HACKER_PLAYER.SetActive(true);

@@ -190,6 +190,8 @@ public class LevelTests : World
 		Push("JoystickButton4");
 		Assert.False(script_Infiltrator.instance.Get_SwitchCharacters());
 		Assert.True(Shows("Lasers"));
+		Run(3);
+		Assert.InRange(At("Main Camera").x, 0f, 1f);
 	}
 
 	[Fact]

@@ -119,6 +119,8 @@ namespace UnityEngine
 			if (r.Step())
 				routines.Add(r);
 		}
+
+		public void StopAllCoroutines() => routines.Clear();
 	}
 
 	internal class Routine
