@@ -32,6 +32,7 @@ public class Back_Button : MonoBehaviour {
 			// Acting on release lets the pushed sprite show while the button is held.
 			if(Input.GetKeyUp(KeyCode.JoystickButton0))
 			{	
+				Time.timeScale = 1;
 				Application.LoadLevel("scene_Level_Select");
 			}
 		}

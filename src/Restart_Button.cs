@@ -27,10 +27,11 @@ public class Restart_Button : MonoBehaviour {
 				button.sprite = pushed_button;
 			}
 			
-			// On release, reloads the current scene by its build index, starting it over from its
-			// initial state.
+			// On release, restores time stopped by pause and reloads the current scene by its build
+			// index, starting it over from its initial state.
 			if(Input.GetKeyUp(KeyCode.JoystickButton0))
 			{	
+				Time.timeScale = 1;
 				Application.LoadLevel(Application.loadedLevel);
 			}
 		}

@@ -320,9 +320,11 @@ public class LevelTests : World
 		Push("JoystickButton0");
 		Assert.NotSame(first, Player);
 		Assert.Equal("scene_Level_1", Engine.Scene);
+		Assert.Equal(1, Time.timeScale);
 		Push("JoystickButton7");
 		Push("SixthAxis=-1");
 		Push("JoystickButton0");
 		Assert.Equal("scene_Level_Select", Engine.Scene);
+		Assert.Equal(1, Time.timeScale);
 	}
 }
