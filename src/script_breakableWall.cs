@@ -22,13 +22,21 @@ public class script_breakableWall : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Set on entry and never cleared, so range stays granted once the player has come near.
+	/// Set on entry and cleared on exit, so range holds only while the player is near.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other)
 	{
 		if(other.gameObject.tag == "Player")
 		{
 			PlayerInRange = true;
+		}
+	}
+
+	void OnTriggerExit2D(Collider2D other)
+	{
+		if(other.gameObject.tag == "Player")
+		{
+			PlayerInRange = false;
 		}
 	}
 }

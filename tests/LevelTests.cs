@@ -113,14 +113,18 @@ public class LevelTests : World
 	}
 
 	[Fact]
-	public void BreakableWallBreaksOnThirdAxisOnceThePlayerIsInRange()
+	public void BreakableWallBreaksOnThirdAxisOnlyWhileThePlayerIsInRange()
 	{
 		Engine.Frame("ThirdAxis=1");
 		Engine.Frame("ThirdAxis=1");
 		Assert.True(Shows("Breakable_Wall"));
 		Push("Fire2");
-		Run(0.5f);
-		Assert.InRange(Player.transform.position.y, 2.2f, 3.8f);
+		Run(1);
+		Engine.Frame("ThirdAxis=1");
+		Assert.True(Shows("Breakable_Wall"));
+		Put("Infiltrator", 0, 2);
+		Engine.Frame();
+		Assert.InRange(Player.transform.position.y, 2.1f, 3.9f);
 		Engine.Frame("ThirdAxis=1");
 		Assert.False(Shows("Breakable_Wall"));
 	}
