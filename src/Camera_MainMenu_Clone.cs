@@ -24,10 +24,14 @@ public class Camera_MainMenu_Clone : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		LeanTween.alpha (LordeniaForebs[0].gameObject, 1f, 1f);
-		LeanTween.alpha (LordeniaForebs [1].gameObject, 1f, 1f);
-		
-		ImageFader_MainMenu.instance.FadeInInfiltrator();
+		if(tempCallOnce)
+		{
+			LeanTween.alpha (LordeniaForebs[0].gameObject, 1f, 1f);
+			LeanTween.alpha (LordeniaForebs [1].gameObject, 1f, 1f);
+			
+			ImageFader_MainMenu.instance.FadeInInfiltrator();
+			tempCallOnce = false;
+		}
 	}
 	
 	void MoveTONextBattle()

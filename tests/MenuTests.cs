@@ -228,5 +228,6 @@ public class MenuTests : World
 		Camera_MainMenu_Clone.instance.ActivateTween();
 		Run(2.05f);
 		Assert.Equal(-10, At("Main Camera").z);
+		Assert.Equal(0, Sprite("Title_Hacker").color.a);
 	}
 }
