@@ -17,8 +17,10 @@ public class FadeEffect : MonoBehaviour {
 
 	void OnGUI()
 	{
-		// fadeDir -1 fades out the overlay, 1 fades it in; at 0.8 a full fade takes 1.25 s.
-		alpha += fadeDir * fadeSpeed * Time.deltaTime;
+		// fadeDir -1 fades out the overlay, 1 fades it in; at 0.8 a full fade takes 1.25 s. OnGUI
+		// runs for several events a frame, so the fade steps once a frame, on the repaint.
+		if (Event.current.type == EventType.Repaint)
+			alpha += fadeDir * fadeSpeed * Time.deltaTime;
 
 		alpha = Mathf.Clamp01 (alpha);
 

@@ -108,7 +108,7 @@ namespace UnityEngine
 			Contacts();
 
 			string key = held.FirstOrDefault(h => !Input.last.Contains(h) && Enum.TryParse<KeyCode>(h, true, out _));
-			Event.current = new Event { isKey = key != null, keyCode = key == null ? KeyCode.None : Enum.Parse<KeyCode>(key, true) };
+			Event.current = new Event { isKey = key != null, keyCode = key == null ? KeyCode.None : Enum.Parse<KeyCode>(key, true), type = EventType.Repaint };
 			foreach (MonoBehaviour script in Scripts())
 			{
 				if (script.started && script.enabled && script.gameObject.activeInHierarchy)

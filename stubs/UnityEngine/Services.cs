@@ -38,7 +38,11 @@ namespace UnityEngine
 		public static Event current { get; internal set; }
 		public bool isKey { get; internal set; }
 		public KeyCode keyCode { get; internal set; }
+		public EventType type { get; internal set; }
 	}
+
+	// The stand-in runs OnGUI once a frame, as the repaint.
+	public enum EventType { Repaint }
 
 	public static class Time
 	{
