@@ -73,7 +73,7 @@ public static class Scenes
 		Transform[] positions = { Obj("Camera_Position_0", 0, 0, -10).transform, Obj("Camera_Position_1", 0, 5, -5).transform };
 		GameObject camera = Obj("Main Camera", 0, 0, -20);
 		camera.AddComponent<Camera>();
-		With(camera.AddComponent(script), ("CAMERA_POSITIONS", positions), ("LordeniaForebs", new[] { infiltrator, hacker }), ("LevelSelect_Buttons", new[] { panel }), ("Level_Buttons", buttons));
+		With(camera.AddComponent(script), ("CAMERA_POSITIONS", positions), ("Titles", new[] { infiltrator, hacker }), ("LevelSelect_Buttons", new[] { panel }), ("Level_Buttons", buttons));
 	}
 
 	// The level-select panel with its buttons as children, so that switching it on shows them.

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Main menu camera; CAMERA_POSITIONS needs at least two entries and LordeniaForebs two.
+/// Main menu camera; CAMERA_POSITIONS needs at least two entries and Titles two.
 /// </summary>
 public class Camera_MainMenu : MonoBehaviour {
 
 	public static Camera_MainMenu instance;
 	public Transform [] CAMERA_POSITIONS;
-	public GameObject [] LordeniaForebs;
+	public GameObject [] Titles;
 	public GameObject [] LevelSelect_Buttons;
 	public GameObject [] Level_Buttons;
 
@@ -32,8 +32,8 @@ public class Camera_MainMenu : MonoBehaviour {
 	{
 		//First Button
 
-		LeanTween.alpha (LordeniaForebs[0].gameObject, 1f, 1f);
-		LeanTween.alpha (LordeniaForebs [1].gameObject, 1f, 1f);
+		LeanTween.alpha (Titles[0].gameObject, 1f, 1f);
+		LeanTween.alpha (Titles [1].gameObject, 1f, 1f);
 
 		// Starts the endless alternating title fade once the camera arrives.
 		ImageFader_MainMenu.instance.FadeInInfiltrator();

@@ -7,7 +7,7 @@ public class Camera_MainMenu_Clone : MonoBehaviour {
 	
 	public static Camera_MainMenu_Clone instance;
 	public Transform [] CAMERA_POSITIONS;
-	public GameObject [] LordeniaForebs;
+	public GameObject [] Titles;
 	public GameObject [] LevelSelect_Buttons;
 	public GameObject [] Level_Buttons;
 	
@@ -26,8 +26,8 @@ public class Camera_MainMenu_Clone : MonoBehaviour {
 	{
 		if(tempCallOnce)
 		{
-			LeanTween.alpha (LordeniaForebs[0].gameObject, 1f, 1f);
-			LeanTween.alpha (LordeniaForebs [1].gameObject, 1f, 1f);
+			LeanTween.alpha (Titles[0].gameObject, 1f, 1f);
+			LeanTween.alpha (Titles [1].gameObject, 1f, 1f);
 			
 			ImageFader_MainMenu.instance.FadeInInfiltrator();
 			tempCallOnce = false;
