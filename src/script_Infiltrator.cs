@@ -153,24 +153,20 @@ public class script_Infiltrator : MonoBehaviour {
 				if (Input.GetButtonDown ("Fire1")) { //Left
 					// A negative X scale faces the sprite left. Up and Down keep the last facing.
 					transform.localScale = new Vector3 (-1, 1, 1);
-					currentMovement state_to_go = currentMovement.MovingLeft;
-					StartCoroutine (changeState (0.25f, state_to_go, 1));
+					StartCoroutine (changeState (0.25f, currentMovement.MovingLeft, 1));
 
 						
 				}
 				if (Input.GetButtonDown ("Fire2")) { //Up
-						currentMovement state_to_go = currentMovement.MovingUp;
-						StartCoroutine (changeState (0.25f, state_to_go, 3));
+						StartCoroutine (changeState (0.25f, currentMovement.MovingUp, 3));
 				}
 				if (Input.GetButtonDown ("Fire3")) { //Down
-						currentMovement state_to_go = currentMovement.MovingDown;
-						StartCoroutine (changeState (0.25f, state_to_go, 2));
+						StartCoroutine (changeState (0.25f, currentMovement.MovingDown, 2));
 						
 				}
 				if (Input.GetButtonDown ("Fire4")) { //Right
 					transform.localScale = new Vector3 (1, 1, 1);
-					currentMovement state_to_go = currentMovement.MovingRight;
-					StartCoroutine (changeState (0.25f, state_to_go, 1));
+					StartCoroutine (changeState (0.25f, currentMovement.MovingRight, 1));
 						
 				}
 			}
@@ -223,10 +219,11 @@ public class script_Infiltrator : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Idles with all walk animations off for the given time, then switches. wat 1 is sideways, 2
-	/// forward, 3 backwards. Overlapping presses end in whichever coroutine finishes last.
+	/// Idles with all walk animations off for the given time, then switches. walkAnimation 1
+	/// is sideways, 2 forward, 3 backwards. Overlapping presses end in whichever coroutine finishes
+	/// last.
 	/// </summary>
-	IEnumerator changeState (float time, currentMovement next_State, int wat) {
+	IEnumerator changeState (float time, currentMovement next_State, int walkAnimation) {
 		anim.SetBool ("Walk_Forward", false);
 		anim.SetBool ("Walk_Backwards", false);
 		anim.SetBool ("Walk_Sidewards", false);
@@ -234,15 +231,15 @@ public class script_Infiltrator : MonoBehaviour {
 		yield return new WaitForSeconds (time);
 		cur_State = next_State;
 		
-		if (wat == 1) {
+		if (walkAnimation == 1) {
 			anim.SetBool("Walk_Sidewards", true);
 		}
 		
-		if (wat == 2) {
+		if (walkAnimation == 2) {
 			anim.SetBool ("Walk_Forward", true);
 		}
 		
-		if (wat == 3) {
+		if (walkAnimation == 3) {
 			anim.SetBool ("Walk_Backwards", true);
 		}
 	}
