@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The level's jobs, played through the example's scene_Level_1.
+// What the level does, played through the example's scene_Level_1.
 public class LevelTests : World
 {
 	public LevelTests() => Engine.Load("scene_Level_1");
